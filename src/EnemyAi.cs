@@ -36,7 +36,6 @@ public class EnemyAi : MonoBehaviour
 
     void LookAt()
     {
-        var angle = Vector3.Angle(Player.position, transform.position);
         // Turns 5 × deltaTime of the remaining angle per frame, about 8% at 60 fps.
         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Player.position - transform.position), 5 * Time.deltaTime);
     }

@@ -70,12 +70,6 @@ public record struct AnimatorStateInfo(string tag)
 
 public static class MathExtensions
 {
-    extension(Vector3)
-    {
-        public static float Angle(Vector3 from, Vector3 to) =>
-            MathF.Acos(Math.Clamp(Vector3.Dot(Vector3.Normalize(from), Vector3.Normalize(to)), -1, 1)) * 180 / MathF.PI;
-    }
-
     extension(Quaternion)
     {
         // Forward is +Z and up is +Y.
