@@ -57,8 +57,7 @@ public class EnemyAi : MonoBehaviour
                     canAttack = false;
                     // Int Range excludes the upper bound, so this picks 1 or 2. Code 0 means no
                     // attack is chosen.
-                    int Atack = Random.Range(1, 3);
-                    animator.SetInteger(attackCode, Atack);
+                    animator.SetInteger(attackCode, Random.Range(1, 3));
                 }
             }
             else
