@@ -31,7 +31,7 @@ public class EnemyAi : MonoBehaviour
         {
             CheckEnemy();
         }
-        AnimatorRestor();
+        AnimatorRestore();
     }
 
     void LookAt()
@@ -74,7 +74,7 @@ public class EnemyAi : MonoBehaviour
         }
     }
 
-    void AnimatorRestor()
+    void AnimatorRestore()
     {
         // Entering a state tagged "RTA" re-arms the attack and clears the code, so each attack
         // cycle picks only one code.
